@@ -1,4 +1,4 @@
-// The start: plays the engine's part for each behaviour and prints what each job gives.
+// Plays the engine's part for each behaviour and prints what each one does.
 using System;
 using System.Linq;
 using Assets.Blocks.ConsumableItems;
